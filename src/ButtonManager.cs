@@ -2000,12 +2000,13 @@ public class ButtonManager : MonoBehaviour {
 
 	/// <summary>
 	/// Unused assets are released one second before the scene loads, and the right-hand menu is
-	/// hidden first so its state does not carry over.
+	/// hidden first so its state does not carry over. The loading scene then opens the home screen.
 	/// </summary>
 	private IEnumerator PovratakNaGlavnu() {
 		Resources.UnloadUnusedAssets();
 		yield return new WaitForSeconds(1F);
 		DugmiciDesnoReset();
+		Splash.NextLevel = "ScenaMain";
 		Application.LoadLevel("Loading");
 	}
 	

@@ -101,8 +101,9 @@ public class GlavnaBiranje : MonoBehaviour {
             unlocked[i] = false;
         }
         // A character counts as unlocked only when its key holds the exact marker string that
-        // Kupljen1, Kupljen2 and OtkljucajSve write. unlocked[0] maps to Otkljucan2 and
-        // katanci[0], and unlocked[1] maps to Otkljucan3 and katanci[1].
+        // Kupljen1, Kupljen2, Kupljen3 and OtkljucajSve write. unlocked[0] maps to Otkljucan2 and
+        // katanci[0], unlocked[1] to Otkljucan3 and katanci[1], and unlocked[2] to Otkljucan4 and
+        // katanci[2].
         if (PlayerPrefs.HasKey("Otkljucan2") && PlayerPrefs.GetString("Otkljucan2") == "aaaaa")
         {
             unlocked[0] = true;
@@ -112,6 +113,11 @@ public class GlavnaBiranje : MonoBehaviour {
         {
             unlocked[1] = true;
             katanci[1].SetActive(false);
+        }
+        if (PlayerPrefs.HasKey("Otkljucan4") && PlayerPrefs.GetString("Otkljucan4") == "aaaaa")
+        {
+            unlocked[2] = true;
+            katanci[2].SetActive(false);
         }
         // The unlock-all button is hidden only once both paid characters are unlocked.
         if (unlocked[0] && unlocked[1])
@@ -621,11 +627,17 @@ public class GlavnaBiranje : MonoBehaviour {
     }
     public void Kupljen3()
     {
+        unlocked[2] = true;
+        PlayerPrefs.SetString("Otkljucan4", "aaaaa");
+        katanci[2].SetActive(false);
+        if (unlocked[0] && unlocked[1])
+        {
+            unlockAllDugme.SetActive(false);
+        }
     }
 
     /// <summary>
-    /// Only the first two unlocked slots change here, while Otkljucan4 is written as well;
-    /// unlocked[2] is not restored from storage in Awake.
+    /// Only the first two unlocked slots change here, while Otkljucan4 is written as well.
     /// </summary>
     public void OtkljucajSve()
     {
@@ -687,12 +699,12 @@ public class GlavnaBiranje : MonoBehaviour {
     }
 
     /// <summary>
-    /// loadingScene is set before the one-second delay so the loading scene can read which scene to
+    /// Splash.NextLevel is set before the one-second delay so the loading scene can read which scene to
     /// open next.
     /// </summary>
     private IEnumerator MyLoadLevel(string name)
     {
-        loadingScene = "ScenaPlay";
+        Splash.NextLevel = "ScenaPlay";
         yield return new WaitForSeconds(1.0f);
         Application.LoadLevel(name);
     }
@@ -732,9 +744,9 @@ public class GlavnaBiranje : MonoBehaviour {
             yield return null;
         }
 
-        // time goes past 1 only after the intro slide has finished, so the ad or rate dialog runs
+        // time reaches 1 only after the intro slide has finished, so the ad or rate dialog runs
         // only on a run that began with that slide.
-        if (time > 1)
+        if (time >= 1)
         {
             yield return new WaitForSeconds(0.2f);
         

@@ -61,6 +61,7 @@ public class KrilaAnimScipta : MonoBehaviour
 			base.gameObject.GetComponent<SpriteRenderer>().sprite = wings[2];
 			yield return new WaitForSeconds(0.1f);
 			base.gameObject.GetComponent<SpriteRenderer>().sprite = wings[1];
+			yield return new WaitForSeconds(0.1f);
 		}
 		yield break;
 	}
