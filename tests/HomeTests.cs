@@ -92,6 +92,7 @@ public class HomeTests : GameTest
 		Assert.False(Active("RateDialog"));
 		this.Run("click btnSettings");
 		Assert.Equal("dole", Part<Animator>("Canvas/Buttons/DugmiciDesno/btnSound").trigger);
+		Assert.True(Part<AudioSource>("Sound/Klik").isPlaying);
 		this.Run("click btnAbout", "press btnSite");
 		Assert.Equal(GlavnaBiranje.linkSite, Engine.openedUrl);
 		Assert.False(Part<BoxCollider>("Canvas/Buttons/btnShop").enabled);
@@ -106,6 +107,7 @@ public class HomeTests : GameTest
 		Assert.False(Part<GraphicRaycaster>("Characters").enabled);
 		this.Run("press QuitGame");
 		Assert.True(Engine.quitting);
+		Assert.DoesNotContain("ERROR", this.Log);
 	}
 
 	[Fact]

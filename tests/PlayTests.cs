@@ -36,6 +36,7 @@ public class PlayTests : GameTest
 		Assert.Equal("prazno", SpriteOf(body + "haljine_holder"));
 		Assert.True(Part<SpriteRenderer>(body + "haljine_holder_def").enabled);
 		Assert.Equal("normalno", Part<Image>("Canvas/Panel/Elementi/Button2").sprite.name);
+		Assert.DoesNotContain("ERROR", this.Log);
 	}
 
 	[Fact]
@@ -181,6 +182,7 @@ public class PlayTests : GameTest
 		Assert.True(File.Exists(this.Photo(2)));
 		Assert.False(Active("ZadnjiEkran"));
 		Assert.Equal(new Vector3(0f, -25f, -3f), Obj("MainScena/Buttons").transform.localPosition);
+		Assert.DoesNotContain("ERROR", this.Log);
 	}
 
 	[Fact]
