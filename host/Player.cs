@@ -104,8 +104,7 @@ public sealed class Player
 			Console.WriteLine("no active collider " + name);
 			return null;
 		}
-		Vector3 world = box.transform.position + Vector3.Scale(box.center, box.transform.lossyScale);
-		Vector3 point = Camera.main.WorldToScreenPoint(world);
+		Vector3 point = Camera.main.WorldToScreenPoint(box.worldCenter);
 		point = new Vector3(point.x, point.y, 0f);
 		RaycastHit hit;
 		if (Physics.Raycast(Camera.main.ScreenPointToRay(point + Vector3.forward * 4.71f), out hit, 30f) && hit.transform.name != name)

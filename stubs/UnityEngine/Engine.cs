@@ -121,11 +121,7 @@ namespace UnityEngine
 		public static void Step()
 		{
 			frame++;
-			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-			foreach (GameObject root in roots.ToArray())
-			{
-				Running(root, scripts);
-			}
+			List<MonoBehaviour> scripts = Scripts();
 			foreach (MonoBehaviour script in scripts)
 			{
 				if (!script.started && IsRunning(script))
@@ -171,12 +167,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Pause(bool paused)
 		{
-			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-			foreach (GameObject root in roots.ToArray())
-			{
-				Running(root, scripts);
-			}
-			foreach (MonoBehaviour script in scripts)
+			foreach (MonoBehaviour script in Scripts())
 			{
 				Call(script, "OnApplicationPause", paused);
 			}
@@ -185,6 +176,19 @@ namespace UnityEngine
 		internal static void LoadLevel(string name)
 		{
 			levelToLoad = name;
+		}
+
+		/// <summary>
+		/// The scripts of the active objects, in the order of the tree.
+		/// </summary>
+		private static List<MonoBehaviour> Scripts()
+		{
+			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+			foreach (GameObject root in roots.ToArray())
+			{
+				Running(root, scripts);
+			}
+			return scripts;
 		}
 
 		private static void Running(GameObject gameObject, List<MonoBehaviour> scripts)
@@ -377,11 +381,6 @@ namespace UnityEngine
 		public static float deltaTime
 		{
 			get { return frameLength * timeScale; }
-		}
-
-		public static float time
-		{
-			get { return (float)now; }
 		}
 
 		internal static void Advance()

@@ -86,6 +86,14 @@ namespace UnityEngine
 		public Vector3 center { get; set; }
 
 		public Vector3 size { get; set; } = Vector3.one;
+
+		/// <summary>
+		/// The box's middle in the world: the object's position plus the center, scaled as the object is.
+		/// </summary>
+		public Vector3 worldCenter
+		{
+			get { return this.transform.position + Vector3.Scale(this.center, this.transform.lossyScale); }
+		}
 	}
 
 	public static class Physics
@@ -118,7 +126,7 @@ namespace UnityEngine
 						continue;
 					}
 					Vector3 scale = box.transform.lossyScale;
-					Vector3 center = box.transform.position + Vector3.Scale(box.center, scale);
+					Vector3 center = box.worldCenter;
 					Vector3 half = Vector3.Scale(box.size, scale) * 0.5f;
 					half = new Vector3(Mathf.Abs(half.x), Mathf.Abs(half.y), Mathf.Abs(half.z));
 					float near = center.z - half.z - ray.origin.z;
