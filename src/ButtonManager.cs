@@ -1161,7 +1161,7 @@ public class ButtonManager : MonoBehaviour {
 			
 		case "btnCloseAbout":
 			voice.PlaySoundKlik();
-			// Unlike the back key path, this does not turn the menu button colliders back on.
+			StartCoroutine(ButtonsColliderState(true));
 			Camera.main.transform.localPosition=new Vector3(Camera.main.transform.localPosition.x, 0F, Camera.main.transform.localPosition.z);
 			aboutDialog.SetActive(false);
 			break;

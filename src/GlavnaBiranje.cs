@@ -636,12 +636,9 @@ public class GlavnaBiranje : MonoBehaviour {
         }
     }
 
-    /// <summary>
-    /// Only the first two unlocked slots change here, while Otkljucan4 is written as well.
-    /// </summary>
     public void OtkljucajSve()
     {
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < 3; i++)
         {
             unlocked[i] = true;
             katanci[i].SetActive(false);

@@ -126,6 +126,13 @@ public class HomeTests : GameTest
 		this.Run("press Character4Click", "wait 3.5");
 		Assert.Equal("ScenaPlay", Application.loadedLevelName);
 		Assert.True(Active("Scena4"));
+		PlayerPrefs.SetString("Otkljucan4", "");
+		this.Home();
+		Assert.True(Active(holder + "Button4/Katanac"));
+		Obj("GlavnaBiranje").GetComponent<GlavnaBiranje>().OtkljucajSve();
+		this.Run("press Character4Click", "wait 3.5");
+		Assert.Equal("ScenaPlay", Application.loadedLevelName);
+		Assert.True(Active("Scena4"));
 	}
 
 	[Fact]

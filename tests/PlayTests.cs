@@ -199,6 +199,9 @@ public class PlayTests : GameTest
 		this.Run("key Escape", "wait 0.4");
 		Assert.False(Active("AboutDialog"));
 		Assert.True(Part<BoxCollider>("MainScena/Buttons/DugmiciDesno/btnAbout").enabled);
+		this.Run("click btnAbout", "wait 0.4", "click btnCloseAbout", "wait 0.4", "click btnMusicOFF");
+		Assert.False(Active("AboutDialog"));
+		Assert.True(Active("BackMusic"));
 		this.Run("click btnMoreGames");
 		Assert.Equal(GlavnaBiranje.linkMoreGames, Engine.openedUrl);
 		this.Run("click btnKamera");
