@@ -1576,9 +1576,8 @@ public class ButtonManager : MonoBehaviour {
 	
 	public void ClickButton4() {
 		
-		// This one checks goDressUp, not goMakeUp. The intro scroll in Update calls it when
-		// goDressUp is still false.
-		if(goDressUp==false)
+		// The intro scroll in Update calls it when goMakeUp is still false.
+		if(goMakeUp==false)
 		{
 			isDressUpButtons = 0;
 			GameObject[] btns = this.ButtonsCategories();

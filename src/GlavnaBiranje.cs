@@ -138,10 +138,10 @@ public class GlavnaBiranje : MonoBehaviour {
         {
             soundON.SetActive(true);
             soundOFF.SetActive(false);
-            // Only prica1 to prica3 are set here; prica4 keeps its volume.
             prica1.volume = 0.9f;
             prica2.volume = 0.9f;
             prica3.volume = 0.9f;
+            prica4.volume = 0.9f;
         }
         else
         {
@@ -150,6 +150,7 @@ public class GlavnaBiranje : MonoBehaviour {
             prica1.volume = 0;
             prica2.volume = 0;
             prica3.volume = 0;
+            prica4.volume = 0;
         }
         //**** SOUND ****
         if (!PlayerPrefs.HasKey("zvuk"))
@@ -1077,7 +1078,7 @@ public class GlavnaBiranje : MonoBehaviour {
             StopIntroduceAll();
             if (unlocked[2])
             {
-                buttonsFlurry.SendMessage("ButtonClick", "ScenaBiranje***Character3");
+                buttonsFlurry.SendMessage("ButtonClick", "ScenaBiranje***Character4");
                 ButtonManager.redBrojLika = 3;
                 ButtonManager.isMakeUp = 0;
                 StartCoroutine(MyLoadLevel("Loading"));

@@ -110,7 +110,7 @@ public class PomerajLika : MonoBehaviour
 			// world movement to the start position.
 			this.character.position = this.PocetnaPozicijaMecka + (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) - this.PozicijaPrviTouch);
 		}
-		else if (this.DvaDole)
+		else if (this.DvaDole && Input.touchCount > 1)
 		{
 			float num = Vector3.Distance(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position), Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position));
 			// Scale follows the ratio of finger distances: fingers moving from 2 to 3 units apart

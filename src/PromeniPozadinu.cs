@@ -52,8 +52,13 @@ public class PromeniPozadinu : MonoBehaviour
 			this.poz5.GetComponent<AudioSource>().enabled = true;
 			this.poz6.GetComponent<AudioSource>().enabled = true;
 		}
-		// Only poz1 is activated here, whichever background number is chosen.
-		this.poz1.SetActive(true);
+		// Only the object of the chosen background number is active.
+		this.poz1.SetActive(this.red_broj == 1);
+		this.poz2.SetActive(this.red_broj == 2);
+		this.poz3.SetActive(this.red_broj == 3);
+		this.poz4.SetActive(this.red_broj == 4);
+		this.poz5.SetActive(this.red_broj == 5);
+		this.poz6.SetActive(this.red_broj == 6);
 		Sprite[] array = Resources.LoadAll<Sprite>("Pozadine/" + this.red_broj.ToString());
 		this.pozadinaSprite.sprite = array[0];
 		Resources.UnloadUnusedAssets();

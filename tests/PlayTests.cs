@@ -44,7 +44,7 @@ public class PlayTests : GameTest
 	{
 		this.Play(2);
 		string face = "Scena3/Character3/glava_pivot/glava/";
-		this.Run("click btnMakeUp", "wait 1");
+		this.Run("click btnMakeUp", "press ClickButton4", "wait 1");
 		Assert.Equal(ButtonManager.makeUpPos, Obj("Scena3").transform.position);
 		Assert.Equal(ButtonManager.makeUpZoom, Obj("Scena3").transform.localScale);
 		Assert.True(Active("MainScena/Buttons/btnDressUp"));
@@ -158,6 +158,13 @@ public class PlayTests : GameTest
 		Assert.Equal(2f, Obj("Scena2").transform.localScale.x, 3);
 		Assert.Equal(45f, Obj("Scena2").transform.rotation.eulerAngles.z, 1);
 		Assert.Equal(moved.x, Obj("Scena2").transform.position.x, 3);
+		Vector3 middle = Camera.main.WorldToScreenPoint(Part<BoxCollider>("Scena2").worldCenter);
+		Vector2 first = new Vector2(middle.x - 60f, middle.y);
+		Input.SetTouches(new Touch(TouchPhase.Began, first), new Touch(TouchPhase.Began, new Vector2(middle.x + 60f, middle.y)));
+		this.player.Frames(1);
+		Input.SetTouches(new Touch(TouchPhase.Stationary, first));
+		this.player.Frames(1);
+		Assert.DoesNotContain("ERROR", this.Log);
 	}
 
 	[Fact]
