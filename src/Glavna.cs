@@ -8,21 +8,21 @@ public class Glavna : MonoBehaviour
 {
 	private void OnEnable()
 	{
-		GameObject gameObject = GameObject.Find("MainScena/Background");
+		GameObject background = GameObject.Find("MainScena/Background");
 		float aspect = Camera.main.aspect;
 		// The checks run in order and later ones overwrite earlier ones, so an aspect of 0.75 ends
 		// at 1.95, 0.65 at 1.75, 0.55 at 1.55, and 0.6 to 0.63 keeps the scene's own scale.
 		if (aspect > 0.63f)
 		{
-			gameObject.transform.localScale = new Vector3(1.75f, 1.75f, 1f);
+			background.transform.localScale = new Vector3(1.75f, 1.75f, 1f);
 		}
 		if (aspect > 0.7f)
 		{
-			gameObject.transform.localScale = new Vector3(1.95f, 1.95f, 1f);
+			background.transform.localScale = new Vector3(1.95f, 1.95f, 1f);
 		}
 		if (aspect < 0.6f)
 		{
-			gameObject.transform.localScale = new Vector3(1.55f, 1.55f, 1f);
+			background.transform.localScale = new Vector3(1.55f, 1.55f, 1f);
 		}
 	}
 
@@ -49,9 +49,9 @@ public class Glavna : MonoBehaviour
 	{
 		AD_tools2.aktivan_deo_igre = "igra";
 		// Both toggles default to 0, so on first launch music and sound start in the OFF state.
-		int @int = PlayerPrefs.GetInt("zvuk", 0);
-		int int2 = PlayerPrefs.GetInt("sound", 0);
-		if (@int == 1)
+		int zvukTmp = PlayerPrefs.GetInt("zvuk", 0);
+		int soundTmp = PlayerPrefs.GetInt("sound", 0);
+		if (zvukTmp == 1)
 		{
 			this.musicON.SetActive(true);
 			this.musicOFF.SetActive(false);
@@ -64,7 +64,7 @@ public class Glavna : MonoBehaviour
 			this.musicON.SetActive(false);
 			this.backMusic.SetActive(false);
 		}
-		if (int2 == 1)
+		if (soundTmp == 1)
 		{
 			this.soundON.SetActive(true);
 			this.soundOFF.SetActive(false);
@@ -117,16 +117,16 @@ public class Glavna : MonoBehaviour
 	/// </summary>
 	public void MusicControl()
 	{
-		int value;
+		int zvukTmp;
 		if (PlayerPrefs.HasKey("zvuk"))
 		{
-			value = PlayerPrefs.GetInt("zvuk");
+			zvukTmp = PlayerPrefs.GetInt("zvuk");
 		}
 		else
 		{
-			value = 0;
+			zvukTmp = 0;
 		}
-		if (value == 0)
+		if (zvukTmp == 0)
 		{
 			this.zvuk = true;
 		}
@@ -134,22 +134,22 @@ public class Glavna : MonoBehaviour
 		{
 			this.zvuk = false;
 		}
-		int value2;
+		int tmp;
 		if (this.zvuk)
 		{
 			this.musicON.SetActive(true);
 			this.musicOFF.SetActive(false);
 			this.backMusic.SetActive(true);
-			value2 = 1;
+			tmp = 1;
 		}
 		else
 		{
 			this.musicOFF.SetActive(true);
 			this.musicON.SetActive(false);
 			this.backMusic.SetActive(false);
-			value2 = 0;
+			tmp = 0;
 		}
-		PlayerPrefs.SetInt("zvuk", value2);
+		PlayerPrefs.SetInt("zvuk", tmp);
 	}
 
 	/// <summary>
@@ -158,16 +158,16 @@ public class Glavna : MonoBehaviour
 	/// </summary>
 	public void SoundControl()
 	{
-		int value;
+		int soundTmp;
 		if (PlayerPrefs.HasKey("sound"))
 		{
-			value = PlayerPrefs.GetInt("sound");
+			soundTmp = PlayerPrefs.GetInt("sound");
 		}
 		else
 		{
-			value = 0;
+			soundTmp = 0;
 		}
-		if (value == 0)
+		if (soundTmp == 0)
 		{
 			this.sound = true;
 		}
@@ -175,21 +175,21 @@ public class Glavna : MonoBehaviour
 		{
 			this.sound = false;
 		}
-		Debug.Log("#soundTmp" + value);
-		int value2;
+		Debug.Log("#soundTmp" + soundTmp);
+		int tmp;
 		if (this.sound)
 		{
 			this.soundON.SetActive(true);
 			this.soundOFF.SetActive(false);
-			value2 = 1;
+			tmp = 1;
 		}
 		else
 		{
 			this.soundON.SetActive(false);
 			this.soundOFF.SetActive(true);
-			value2 = 0;
+			tmp = 0;
 		}
-		PlayerPrefs.SetInt("sound", value2);
+		PlayerPrefs.SetInt("sound", tmp);
 	}
 
 	public GameObject parser;
