@@ -12,8 +12,8 @@ public class Lokalizacija : MonoBehaviour
 	{
 		// The stored language name doubles as a resource file name; a missing or unknown one falls
 		// back to local_en.
-		string @string = PlayerPrefs.GetString("jezik");
-		this.aset = (TextAsset)Resources.Load("Lokalizacija/" + @string);
+		string sLokal = PlayerPrefs.GetString("jezik");
+		this.aset = (TextAsset)Resources.Load("Lokalizacija/" + sLokal);
 		if (this.aset == null)
 		{
 			this.aset = (TextAsset)Resources.Load("Lokalizacija/local_en");
@@ -34,7 +34,7 @@ public class Lokalizacija : MonoBehaviour
 		this.Tekstovi[9].text = firstChild.ChildNodes[9].InnerText;
 		this.Tekstovi[10].text = firstChild.ChildNodes[10].InnerText;
 		this.Tekstovi[11].text = firstChild.ChildNodes[11].InnerText;
-		if (@string == "local_ar")
+		if (sLokal == "local_ar")
 		{
 			this.SrediArapski();
 		}
