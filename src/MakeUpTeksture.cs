@@ -72,8 +72,8 @@ public class MakeUpTeksture : MonoBehaviour
 					GameObject gameObject2 = GameObject.Find(name2);
 					gameObject2.GetComponent<SpriteRenderer>().enabled = false;
 				}
-				Sprite[] array = Resources.LoadAll<Sprite>(this.path);
-				this.deloviHolder[elem].sprite = array[0];
+				Sprite[] sprites = Resources.LoadAll<Sprite>(this.path);
+				this.deloviHolder[elem].sprite = sprites[0];
 				// Button index is brOdece minus 1, so item numbers start at 1 and must not exceed
 				// the button count.
 				this.makeUpElementi[brOdece - 1].sprite = this.activeSprite;

@@ -54,8 +54,8 @@ public class MenjajTeksturu : MonoBehaviour
 					GameObject gameObject = GameObject.Find(name);
 					gameObject.GetComponent<SpriteRenderer>().enabled = false;
 				}
-				Sprite[] array = Resources.LoadAll<Sprite>(this.path);
-				this.deloviHolder[elem].sprite = array[0];
+				Sprite[] sprites = Resources.LoadAll<Sprite>(this.path);
+				this.deloviHolder[elem].sprite = sprites[0];
 				this.dressUpElementi[brOdece - 1].sprite = this.activeSprite;
 				this.ResetButtons(brOdece - 1);
 				this.oldPath = this.path;

@@ -6,8 +6,8 @@ public class PromeniPozadinu : MonoBehaviour
 	public void SetBackground(int num)
 	{
 		// Background resources are folders named by number, and the first sprite in each is used.
-		Sprite[] array = Resources.LoadAll<Sprite>("Pozadine/" + num);
-		this.pozadinaSprite.sprite = array[0];
+		Sprite[] sprites = Resources.LoadAll<Sprite>("Pozadine/" + num);
+		this.pozadinaSprite.sprite = sprites[0];
 		Resources.UnloadUnusedAssets();
 	}
 
@@ -59,8 +59,8 @@ public class PromeniPozadinu : MonoBehaviour
 		this.poz4.SetActive(this.red_broj == 4);
 		this.poz5.SetActive(this.red_broj == 5);
 		this.poz6.SetActive(this.red_broj == 6);
-		Sprite[] array = Resources.LoadAll<Sprite>("Pozadine/" + this.red_broj.ToString());
-		this.pozadinaSprite.sprite = array[0];
+		Sprite[] sprites = Resources.LoadAll<Sprite>("Pozadine/" + this.red_broj.ToString());
+		this.pozadinaSprite.sprite = sprites[0];
 		Resources.UnloadUnusedAssets();
 	}
 
