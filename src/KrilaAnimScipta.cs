@@ -43,8 +43,8 @@ public class KrilaAnimScipta : MonoBehaviour
 	{
 		this.pathTo = path;
 		// Stopping first keeps a single animation loop running when the path changes.
-		base.StopCoroutine("WingAnimation");
-		base.StartCoroutine("WingAnimation");
+		this.StopCoroutine("WingAnimation");
+		this.StartCoroutine("WingAnimation");
 	}
 
 	private IEnumerator WingAnimation()
@@ -52,18 +52,17 @@ public class KrilaAnimScipta : MonoBehaviour
 		Sprite[] wings = Resources.LoadAll<Sprite>(this.pathTo);
 		yield return new WaitForSeconds(0.1f);
 		// Cycles frames 0, 1, 2, 1 every 0.1 s, so the folder needs at least three sprites.
-		while (base.gameObject.activeSelf)
+		while (this.gameObject.activeSelf)
 		{
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = wings[0];
+			this.gameObject.GetComponent<SpriteRenderer>().sprite = wings[0];
 			yield return new WaitForSeconds(0.1f);
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = wings[1];
+			this.gameObject.GetComponent<SpriteRenderer>().sprite = wings[1];
 			yield return new WaitForSeconds(0.1f);
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = wings[2];
+			this.gameObject.GetComponent<SpriteRenderer>().sprite = wings[2];
 			yield return new WaitForSeconds(0.1f);
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = wings[1];
+			this.gameObject.GetComponent<SpriteRenderer>().sprite = wings[1];
 			yield return new WaitForSeconds(0.1f);
 		}
-		yield break;
 	}
 
 	private string pathTo = string.Empty;
