@@ -46,31 +46,13 @@ public class MakeUpTeksture : MonoBehaviour
 				// A chosen hair item hides the default hair so the two do not overlap.
 				if (this.path.Contains("Kosa"))
 				{
-					string name = string.Concat(new string[]
-					{
-						"Scena",
-						(redBrLika + 1).ToString(),
-						"/Character",
-						(redBrLika + 1).ToString(),
-						"/glava_pivot/glava/kosa_def"
-					});
-					GameObject gameObject = GameObject.Find(name);
-					gameObject.GetComponent<SpriteRenderer>().enabled = false;
+					GameObject.Find("Scena" + (redBrLika + 1) + "/Character" + (redBrLika + 1) + "/glava_pivot/glava/kosa_def").GetComponent<SpriteRenderer>().enabled = false;
 				}
 				// Only character index 2 has a separate default mouth that would show over
 				// lipstick.
 				if (this.path.Contains("Usne") && redBrLika == 2)
 				{
-					string name2 = string.Concat(new string[]
-					{
-						"Scena",
-						(redBrLika + 1).ToString(),
-						"/Character",
-						(redBrLika + 1).ToString(),
-						"/glava_pivot/glava/usta/usta_pricanje/usta"
-					});
-					GameObject gameObject2 = GameObject.Find(name2);
-					gameObject2.GetComponent<SpriteRenderer>().enabled = false;
+					GameObject.Find("Scena" + (redBrLika + 1) + "/Character" + (redBrLika + 1) + "/glava_pivot/glava/usta/usta_pricanje/usta").GetComponent<SpriteRenderer>().enabled = false;
 				}
 				Sprite[] sprites = Resources.LoadAll<Sprite>(this.path);
 				this.deloviHolder[elem].sprite = sprites[0];
@@ -84,29 +66,11 @@ public class MakeUpTeksture : MonoBehaviour
 			{
 				if (this.path.Contains("Kosa"))
 				{
-					string name3 = string.Concat(new string[]
-					{
-						"Scena",
-						(redBrLika + 1).ToString(),
-						"/Character",
-						(redBrLika + 1).ToString(),
-						"/glava_pivot/glava/kosa_def"
-					});
-					GameObject gameObject3 = GameObject.Find(name3);
-					gameObject3.GetComponent<SpriteRenderer>().enabled = true;
+					GameObject.Find("Scena" + (redBrLika + 1) + "/Character" + (redBrLika + 1) + "/glava_pivot/glava/kosa_def").GetComponent<SpriteRenderer>().enabled = true;
 				}
 				if (this.path.Contains("Usne") && redBrLika == 2)
 				{
-					string name4 = string.Concat(new string[]
-					{
-						"Scena",
-						(redBrLika + 1).ToString(),
-						"/Character",
-						(redBrLika + 1).ToString(),
-						"/glava_pivot/glava/usta/usta_pricanje/usta"
-					});
-					GameObject gameObject4 = GameObject.Find(name4);
-					gameObject4.GetComponent<SpriteRenderer>().enabled = true;
+					GameObject.Find("Scena" + (redBrLika + 1) + "/Character" + (redBrLika + 1) + "/glava_pivot/glava/usta/usta_pricanje/usta").GetComponent<SpriteRenderer>().enabled = true;
 				}
 				this.deloviHolder[elem].sprite = this.prazna;
 				this.makeUpElementi[brOdece - 1].sprite = this.normalSprite;

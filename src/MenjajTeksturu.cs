@@ -43,16 +43,7 @@ public class MenjajTeksturu : MonoBehaviour
 				// Choosing a dress hides the default dress holder on that character.
 				if (this.path.Contains("Haljine"))
 				{
-					string name = string.Concat(new string[]
-					{
-						"Scena",
-						(redBrLika + 1).ToString(),
-						"/Character",
-						(redBrLika + 1).ToString(),
-						"/telo_pivot/haljine_holder_def"
-					});
-					GameObject gameObject = GameObject.Find(name);
-					gameObject.GetComponent<SpriteRenderer>().enabled = false;
+					GameObject.Find("Scena" + (redBrLika + 1) + "/Character" + (redBrLika + 1) + "/telo_pivot/haljine_holder_def").GetComponent<SpriteRenderer>().enabled = false;
 				}
 				Sprite[] sprites = Resources.LoadAll<Sprite>(this.path);
 				this.deloviHolder[elem].sprite = sprites[0];
@@ -64,16 +55,7 @@ public class MenjajTeksturu : MonoBehaviour
 			{
 				if (this.path.Contains("Haljine"))
 				{
-					string name2 = string.Concat(new string[]
-					{
-						"Scena",
-						(redBrLika + 1).ToString(),
-						"/Character",
-						(redBrLika + 1).ToString(),
-						"/telo_pivot/haljine_holder_def"
-					});
-					GameObject gameObject2 = GameObject.Find(name2);
-					gameObject2.GetComponent<SpriteRenderer>().enabled = true;
+					GameObject.Find("Scena" + (redBrLika + 1) + "/Character" + (redBrLika + 1) + "/telo_pivot/haljine_holder_def").GetComponent<SpriteRenderer>().enabled = true;
 				}
 				this.deloviHolder[elem].sprite = this.prazna;
 				this.dressUpElementi[brOdece - 1].sprite = this.normalSprite;
