@@ -73,7 +73,7 @@ public class PomerajLika : MonoBehaviour
 					{
 						this.test.text = "PrviDole";
 						this.PozicijaPrviTouch = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-						this.PocetnaPozicijaMecka = this.character.position;
+						this.PocetnaPozicijaLika = this.character.position;
 						this.PocetniScale = this.character.localScale.x;
 						this.JedanDole = true;
 					}
@@ -86,7 +86,7 @@ public class PomerajLika : MonoBehaviour
 					this.pocetnaVisina = this.PozicijaDrugiTouch.y - this.PozicijaPrviTouch.y;
 					// Initial angle of the line between the two fingers in degrees; later rotation
 					// adds only the change from this angle.
-					this.PocetniUgao = Mathf.Atan2(this.pocetnaVisina, this.pocetnaDuzina) * 180f / 3.1415927f;
+					this.PocetniUgao = Mathf.Atan2(this.pocetnaVisina, this.pocetnaDuzina) * 180f / Mathf.PI;
 					this.PocetnoRastojanje = Vector3.Distance(this.PozicijaPrviTouch, this.PozicijaDrugiTouch);
 					this.PocetniScale = this.character.localScale.x;
 					this.PocetnaRotacija = this.character.rotation.eulerAngles.z;
@@ -108,28 +108,28 @@ public class PomerajLika : MonoBehaviour
 		{
 			// Drag keeps the offset between finger and character fixed by adding the finger's
 			// world movement to the start position.
-			this.character.position = this.PocetnaPozicijaMecka + (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) - this.PozicijaPrviTouch);
+			this.character.position = this.PocetnaPozicijaLika + (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) - this.PozicijaPrviTouch);
 		}
 		else if (this.DvaDole && Input.touchCount > 1)
 		{
-			float num = Vector3.Distance(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position), Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position));
+			float rastojanje = Vector3.Distance(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position), Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position));
 			// Scale follows the ratio of finger distances: fingers moving from 2 to 3 units apart
 			// turn scale 2 into 3, clamped between 0.5 and 20.
-			float num2 = num * this.PocetniScale / this.PocetnoRastojanje;
-			num2 = Mathf.Clamp(num2, 0.5f, 20f);
-			this.character.localScale = new Vector3(num2, num2, 1f);
+			float scale = rastojanje * this.PocetniScale / this.PocetnoRastojanje;
+			scale = Mathf.Clamp(scale, 0.5f, 20f);
+			this.character.localScale = new Vector3(scale, scale, 1f);
 			Debug.Log("Unity:Skaliranje");
-			Vector3 vector = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-			Vector3 vector2 = Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position);
+			Vector3 prviTouch = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+			Vector3 drugiTouch = Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position);
 			Debug.Log("Unity:Pomeranje");
 			// During a pinch the character also follows the first finger, measured from where the
 			// drag began.
-			this.character.position = this.PocetnaPozicijaMecka + (vector - this.PozicijaPrviTouch);
-			float num3 = vector2.x - vector.x;
-			float num4 = vector2.y - vector.y;
+			this.character.position = this.PocetnaPozicijaLika + (prviTouch - this.PozicijaPrviTouch);
+			float duzina = drugiTouch.x - prviTouch.x;
+			float visina = drugiTouch.y - prviTouch.y;
 			Debug.Log("Unity:Rotacija");
-			float num5 = Mathf.Atan2(num4, num3) * 180f / 3.1415927f;
-			this.character.rotation = Quaternion.Euler(0f, 0f, this.PocetnaRotacija + (num5 - this.PocetniUgao));
+			float ugao = Mathf.Atan2(visina, duzina) * 180f / Mathf.PI;
+			this.character.rotation = Quaternion.Euler(0f, 0f, this.PocetnaRotacija + (ugao - this.PocetniUgao));
 		}
 	}
 
@@ -174,7 +174,7 @@ public class PomerajLika : MonoBehaviour
 
 	private Vector3 PozicijaDrugiTouch;
 
-	private Vector3 PocetnaPozicijaMecka;
+	private Vector3 PocetnaPozicijaLika;
 
 	private float PocetnoRastojanje;
 
