@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 
 /// <summary>
@@ -2202,7 +2201,6 @@ public class ButtonManager : MonoBehaviour {
 	private BuyItems buyItemsScript;
 	private int buyItemIndex;
 	
-	private static Dictionary<string, int> bj; 
 	
 
 }
