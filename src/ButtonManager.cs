@@ -319,10 +319,8 @@ public class ButtonManager : MonoBehaviour {
 						RaycastHit[] hitAll = Physics.RaycastAll(ray);
 						if (hitAll != null)
 						{
-							RaycastHit[] pogoci = hitAll;
-							for (int i = 0; i < pogoci.Length; i++)
+							foreach (RaycastHit hit in hitAll)
 							{
-								RaycastHit hit = pogoci[i];
 								if (hit.collider.gameObject.name == ponovljeniRez)
 								{
 									if (!AD_tools2.reklamaUToku) 
