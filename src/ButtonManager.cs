@@ -1200,8 +1200,7 @@ public class ButtonManager : MonoBehaviour {
 	}
 	
 	public void btnFacebook() {
-		string FB_URL = GlavnaBiranje.linkFB;
-		Application.OpenURL(FB_URL);
+		Application.OpenURL(GlavnaBiranje.linkFB);
 		buttonKomunikacija.SendMessage("ButtonClick", "about***linkFacebook");
 	}
 	
@@ -1474,7 +1473,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goMakeUp==false)
 		{
 			isDressUpButtons = 0;
-			GameObject[] btns = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			goDressUp=true;
 			if (this.dressUpBtnStatus[0]) {
@@ -1506,7 +1504,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goMakeUp==false)
 		{
 			isDressUpButtons = 0;
-			GameObject[] btns = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			
 			goDressUp=true;
@@ -1542,7 +1539,6 @@ public class ButtonManager : MonoBehaviour {
 		{
 		
 			isDressUpButtons = 0;
-			GameObject[] btns = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			
 			goDressUp=true;
@@ -1577,7 +1573,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goMakeUp==false)
 		{
 			isDressUpButtons = 0;
-			GameObject[] btns = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			
 			goDressUp=true;
@@ -1609,7 +1604,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goMakeUp==false)
 		{
 			isDressUpButtons = 0;
-			GameObject[] btns = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 				goDressUp=true;
 			if (this.dressUpBtnStatus[4]) {
@@ -1639,7 +1633,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goMakeUp==false)
 		{
 			isDressUpButtons = 0;
-			GameObject[] btns = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			
 			goDressUp=true;
@@ -1675,7 +1668,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goMakeUp==false)
 		{
 			isDressUpButtons = 0;
-			GameObject[] btns = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			
 			goDressUp=true;
@@ -1708,7 +1700,6 @@ public class ButtonManager : MonoBehaviour {
 		{
 			// Make-up categories set isDressUpButtons to 1 and komadOdece to 7 + makeUpDeo.
 			isDressUpButtons = 1;
-			GameObject[] btns = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			this.voice.PlaySoundKlik();
 			makeUpDeo = 0;
@@ -1741,7 +1732,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goDressUp==false)
 		{
 			isDressUpButtons = 1;
-			GameObject[] gameObjects = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			this.voice.PlaySoundKlik();
 			makeUpDeo = 1;
@@ -1772,7 +1762,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goDressUp==false)
 		{
 			isDressUpButtons = 1;
-			GameObject[] gameObjects = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			this.voice.PlaySoundKlik();
 			makeUpDeo = 2;
@@ -1803,7 +1792,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goDressUp==false)
 		{
 			isDressUpButtons = 1;
-			GameObject[] gameObjects = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			this.voice.PlaySoundKlik();
 			makeUpDeo = 3;
@@ -1834,7 +1822,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goDressUp==false)
 		{
 			isDressUpButtons = 1;
-			GameObject[] gameObjects = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			this.voice.PlaySoundKlik();
 			makeUpDeo = 4;
@@ -1865,7 +1852,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goMakeUp==false)
 		{
 			isDressUpButtons = 1;
-			GameObject[] gameObjects = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			this.voice.PlaySoundKlik();
 			makeUpDeo = 5;
@@ -1900,7 +1886,6 @@ public class ButtonManager : MonoBehaviour {
 		if(goMakeUp==false)
 		{
 			isDressUpButtons = 1;
-			GameObject[] gameObjects = this.ButtonsCategories();
 			this.ResetAktivnihDugmica();
 			this.voice.PlaySoundKlik();
 			makeUpDeo = 6;
@@ -1935,7 +1920,6 @@ public class ButtonManager : MonoBehaviour {
 		isDressUpButtons = 2;
 		this.dressUpTeksture[0].ResetButtons(7);
 		this.voice.PlaySoundKlik();
-		GameObject[] btns = this.ButtonsCategories();
 		if (this.btnPoz) {
 			this.SetButtonState(14);
 		}
@@ -1952,9 +1936,6 @@ public class ButtonManager : MonoBehaviour {
 	
 	private IEnumerator DinahTalk() {
 		voice.DinahPrica();
-		
-		string path = "Scena1/Character1/glava_pivot/glava/usta/usta_pricanje";
-		GameObject prica1 = GameObject.Find(path);
 		AudioSource audioSourceDinah = GameObject.Find("Scena1/Character1").GetComponent<AudioSource>();
 		// Waits for the clip length minus half a second.
 		yield return new WaitForSeconds(audioSourceDinah.clip.length - 0.5F);
@@ -1963,9 +1944,6 @@ public class ButtonManager : MonoBehaviour {
 	private IEnumerator AriaTalk()
 	{
 		voice.AriaPrica();
-		
-		string path = "Scena2/Character2/glava_pivot/glava/usta/usta_pricanje";
-		GameObject prica2 = GameObject.Find(path);
 		AudioSource audioSourceAria = GameObject.Find("Scena2/Character2").GetComponent<AudioSource>();
 		yield return new WaitForSeconds(audioSourceAria.clip.length - 0.5F);
 	}
@@ -1973,9 +1951,6 @@ public class ButtonManager : MonoBehaviour {
 	private IEnumerator PhilipTalk()
 	{
 		voice.PhilipPrica();
-		
-		string path = "Scena3/Character3/glava_pivot/glava/usta/usta_pricanje";
-		GameObject prica3 = GameObject.Find(path);
 		AudioSource audioSourcePhilip = GameObject.Find("Scena3/Character3").GetComponent<AudioSource>();
 		yield return new WaitForSeconds(audioSourcePhilip.clip.length - 0.5F);
 	}
@@ -1983,9 +1958,6 @@ public class ButtonManager : MonoBehaviour {
 	private IEnumerator Character4Talk()
 	{
 		voice.Character4Prica();
-		
-		string path = "Scena4/Character4/glava_pivot/glava/usta/usta_pricanje";
-		GameObject prica3 = GameObject.Find(path);
 		AudioSource audioSourceCharacter4 = GameObject.Find("Scena4/Character4").GetComponent<AudioSource>();
 		yield return new WaitForSeconds(audioSourceCharacter4.clip.length - 0.5F);
 	}
