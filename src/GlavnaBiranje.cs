@@ -224,17 +224,17 @@ public class GlavnaBiranje : MonoBehaviour {
         if (startingSlider)
         {
             string mySlider = "Characters/Holder/ScrollRect/Scrollbar";
-            string aria = "Characters/Holder/ScrollRect/Holder";
+            string holder = "Characters/Holder/ScrollRect/Holder";
 
             Scrollbar scroll = GameObject.Find(mySlider).GetComponent<Scrollbar>();
-            AudioSource[] ar = GameObject.Find(aria).GetComponentsInChildren<AudioSource>();
-            Animator[] arr = GameObject.Find(aria).GetComponentsInChildren<Animator>();
+            AudioSource[] audioSources = GameObject.Find(holder).GetComponentsInChildren<AudioSource>();
+            Animator[] animators = GameObject.Find(holder).GetComponentsInChildren<Animator>();
       
-            foreach (Animator k in arr)
+            foreach (Animator k in animators)
             {
                 k.enabled = false;
             }
-            foreach (AudioSource b in ar)
+            foreach (AudioSource b in audioSources)
             {
                 b.enabled = false;
             }
@@ -252,11 +252,11 @@ public class GlavnaBiranje : MonoBehaviour {
             {
                 startingSlider = false;
                 scroll.numberOfSteps = 1;
-                foreach (AudioSource a in ar)
+                foreach (AudioSource a in audioSources)
                 {
                     a.enabled = true;
                 }
-                foreach (Animator j in arr)
+                foreach (Animator j in animators)
                 {
                     j.enabled = true;
                 }
@@ -359,21 +359,21 @@ public class GlavnaBiranje : MonoBehaviour {
             // other than "Zatamni". The RaycastAll pass then finds the collider with that same
             // name.
             rez = RaycastFunct(Input.mousePosition);
-            string _rez = RaycastFunct(Input.mousePosition);
+            string ponovljeniRez = RaycastFunct(Input.mousePosition);
 
             if (rez == "Zatamni")
             {
                 Debug.Log("Zatamni");
             }
-            if (rez != string.Empty && rez != "Zatamni" && rez == _rez)
+            if (rez != string.Empty && rez != "Zatamni" && rez == ponovljeniRez)
             {
-                Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-                RaycastHit[] hits = Physics.RaycastAll(ray2);
+                Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+                RaycastHit[] hits = Physics.RaycastAll(ray);
                 if (hits != null)
                 {
                     foreach (RaycastHit hit in hits)
                     {
-                        if (hit.collider.gameObject.name == _rez)
+                        if (hit.collider.gameObject.name == ponovljeniRez)
                         {
                             switch (hit.collider.gameObject.name)
                             {
@@ -560,8 +560,7 @@ public class GlavnaBiranje : MonoBehaviour {
 
     public void btnFacebook()
     {
-        string myURL = linkFB;
-        Application.OpenURL(myURL);
+        Application.OpenURL(linkFB);
         // Poslat Flurry Event
         buttonsFlurry.SendMessage("ButtonClick", "about***linkFacebook");
     }
@@ -715,14 +714,14 @@ public class GlavnaBiranje : MonoBehaviour {
         string audioPath = "Characters/Holder/ScrollRect/Holder/Button1";
 
         GameObject talk1 = GameObject.Find(audioPath);
-        AudioSource audioSourceAria = GameObject.Find(audioPath).GetComponent<AudioSource>();
+        AudioSource audioSourceDinah = GameObject.Find(audioPath).GetComponent<AudioSource>();
         if (talk1)
         {
             if (mySound == 1)
             {
                 // The wait ends half a second before the clip does. With a 3.0 s clip it is 2.5 s.
                 // It is skipped entirely when sound is off.
-                yield return new WaitForSeconds(audioSourceAria.clip.length - 0.5f);
+                yield return new WaitForSeconds(audioSourceDinah.clip.length - 0.5f);
             }
         }
         else
@@ -834,12 +833,12 @@ public class GlavnaBiranje : MonoBehaviour {
         string audioPath = "Characters/Holder/ScrollRect/Holder/Button3";
 
         GameObject talk3 = GameObject.Find(audioPath);
-        AudioSource audioSourceAria = GameObject.Find(audioPath).GetComponent<AudioSource>();
+        AudioSource audioSourcePhilip = GameObject.Find(audioPath).GetComponent<AudioSource>();
         if (talk3)
         {
             if (mySound == 1)
             {
-                yield return new WaitForSeconds(audioSourceAria.clip.length - 0.5f);
+                yield return new WaitForSeconds(audioSourcePhilip.clip.length - 0.5f);
             }
         }
         else
@@ -868,12 +867,12 @@ public class GlavnaBiranje : MonoBehaviour {
         string audioPath = "Characters/Holder/ScrollRect/Holder/Button4";
 
         GameObject talk4 = GameObject.Find(audioPath);
-        AudioSource audioSourceAria = GameObject.Find(audioPath).GetComponent<AudioSource>();
+        AudioSource audioSourceCharacter4 = GameObject.Find(audioPath).GetComponent<AudioSource>();
         if (talk4)
         {
             if (mySound == 1)
             {
-                yield return new WaitForSeconds(audioSourceAria.clip.length - 0.5f);
+                yield return new WaitForSeconds(audioSourceCharacter4.clip.length - 0.5f);
             }
         }
         else
